@@ -1,0 +1,39 @@
+using MonoTouch.Foundation;
+using MonoTouch.UIKit;
+
+namespace MonoTouch.Dialog
+{
+	//
+	// Used to render a radio element, must be put inside a Section
+	//
+	public class RadioElement : StringElement {
+		public string Group;
+		
+		// We keep track of the radio for faster selection
+		internal int RadioIdx;
+		
+		/// <summary>
+		/// Parent.Parent must be the RootElement. RadioIdx is used as the section index, so each
+		/// radio sits in row 0 of its own section.
+		/// </summary>
+		public override void Selected (DialogViewController dvc, UITableView tableView, NSIndexPath indexPath)
+		{
+			var root = Parent.Parent as RootElement;
+			if (root.RadioSelected == RadioIdx)
+				return;
+			
+			UITableViewCell cell;
+			
+			cell = tableView.CellAt (NSIndexPath.FromRowSection (0, root.RadioSelected));
+			// CellAt returns null for rows off screen, so only visible checkmarks are updated.
+			if (cell != null)
+				cell.Accessory = UITableViewCellAccessory.None;
+			cell = tableView.CellAt (NSIndexPath.FromRowSection (0, RadioIdx));
+			if (cell != null)
+				cell.Accessory = UITableViewCellAccessory.Checkmark;
+			
+			root.RadioSelected = RadioIdx;
+			
+		}
+	}
+}

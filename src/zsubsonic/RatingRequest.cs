@@ -1,0 +1,23 @@
+using System;
+using System.Xml.Serialization;
+
+namespace zsubsonic
+{
+	/// <summary>
+	/// XML-serializable shape; both properties take values but expose no getters.
+	/// </summary>
+	public class RatingRequest
+	{
+		private WillYouRateResponse willYouRate;
+		
+		public WillYouRateResponse WillYouRate
+		{
+			set { }
+		}
+		
+		public DateTime LastShown
+		{
+			set{}
+		}
+	}
+}
