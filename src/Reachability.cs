@@ -1,10 +1,8 @@
 using System;
 using System.Net.Sockets;
 using MonoTouch.Foundation;
-using MonoTouch.ObjCRuntime;
 using MonoTouch.SystemConfiguration;
 using MonoTouch.UIKit;
-using ObreMex.Ultimate;
 
 // A class that creates an IP connection given a hostname or an IP address and notifies the user when 
 // connections to it become available.
@@ -26,6 +24,22 @@ public static class Reachability {
 	
 	static void OnChange (NetworkReachabilityFlags flags)
 	{
+		if (ReachabilityChanged != null)
+			ReachabilityChanged (null, EventArgs.Empty);
+	}
+
+	/// <summary>
+	/// True when the device is on Wi-Fi (the link-local network is reachable directly).
+	/// </summary>
+	public static bool IsWiFiAvailable ()
+	{
+		if (adHocWiFiNetworkReachability == null) {
+			adHocWiFiNetworkReachability = new NetworkReachability (new System.Net.IPAddress (new byte [] { 169, 254, 0, 0 }));
+			adHocWiFiNetworkReachability.SetNotification (OnChange);
+		}
+		NetworkReachabilityFlags flags;
+		return adHocWiFiNetworkReachability.TryGetFlags (out flags)
+			&& (flags & NetworkReachabilityFlags.Reachable) != 0 && (flags & NetworkReachabilityFlags.IsDirect) != 0;
 	}
 }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace zsubsonic
@@ -81,68 +82,87 @@ namespace zsubsonic
 		public String Id
 		{
 			get { return _id; }
-			set { }
+			set { _id = value; }
 		}
 		public bool IsPlaylist
 		{
-			set { }
+			get { return _isPlaylist; }
+			set { _isPlaylist = value; }
 		}
 		public bool IsDir
 		{
 			get { return _isDir; }
-			set { }
+			set { _isDir = value; }
 		}
 		public String CoverArtId
 		{
-			set { }
+			get { return _coverArtId; }
+			set { _coverArtId = value; }
 		}
 		public Int64 Size
 		{
-			set { }
+			get { return _size; }
+			set { _size = value; }
 		}
 		public String Uid
 		{
 			get { return _uid; }
-			set { }
+			set { _uid = value; }
 		}
 		public Int32 Track
 		{
-			set { }
+			get { return _track; }
+			set { _track = value; }
 		}
 		public Int32 Duration
 		{
-			set { }
+			get { return _duration; }
+			set { _duration = value; }
 		}
 		public Int32 BitRate
 		{
-			set { }
+			get { return _bitrate; }
+			set { _bitrate = value; }
 		}
 		public String ContentType
 		{
-			set { }
+			get { return _contentType; }
+			set { _contentType = value; }
 		}
 		public String Title
 		{
 			get { return _title; }
-			set { }
+			set { _title = value; }
 		}
 		public String Album
 		{
 			get { return _album; }
-			set { }
+			set { _album = value; }
 		}
 		public String Artist
 		{
 			get { return _artist; }
-			set { }
+			set { _artist = value; }
 		}
 		public String Genre
 		{
-			set { }
+			get { return _genre; }
+			set { _genre = value; }
 		}
 		public String Year
 		{
-			set { }
+			get { return _year; }
+			set { _year = value; }
 		}
+		public AppDelegate.PlayState PlayState { get; set; }
+		[XmlIgnore]
+		public String Name
+		{
+			get { return _title; }
+		}
+		[XmlIgnore]
+		public List<NavItem> Children { get; set; } = new List<NavItem>();
+		[XmlIgnore]
+		public NavItem Parent { get; set; }
 	}
 }

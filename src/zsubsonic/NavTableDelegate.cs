@@ -6,7 +6,6 @@ using System.Drawing;
 
 using MonoTouch.UIKit;
 using MonoTouch.Foundation;
-using MonoTouch.AVFoundation;
 
 namespace zsubsonic
 {
@@ -26,7 +25,7 @@ namespace zsubsonic
 		private UITableView tbl;			// the current table
 		private UIActivityIndicatorView wait;
 		private UILabel darkOverlay;
-		internal accessoryClickMenu AccessClickMenu;
+		internal SearchResultTableDelegate.accessoryClickMenu AccessClickMenu;
 		private UIAlertView alert;
 		
 		public NavTableDelegate ()
@@ -54,17 +53,17 @@ namespace zsubsonic
 		/// </summary>
 		public override void AccessoryButtonTapped (UITableView tableView, NSIndexPath indexPath)
 		{				
-			ad.nc.PopToViewController(vc, true);
+			ad.ncMain.PopToViewController(vc, true);
 			if (AccessClickMenu != null)
 			{				
 				// corruptio nis happening because AccessClickMenu is being referenced in RowSelected
 				// and the UI has not released AccessClickMenu from skipping forward and back through
 				// artist, album, song.  so, create a new object every time
-				AccessClickMenu = new accessoryClickMenu(ad, navItems[indexPath.Row]);
+				AccessClickMenu = new SearchResultTableDelegate.accessoryClickMenu(ad, navItems[indexPath.Row]);
 				AccessClickMenu.DismissWithClickedButtonIndex((int)UIApplication.SharedApplication.StatusBarFrame.X, true);
 			}			
 			
-			AccessClickMenu = new accessoryClickMenu(ad, navItems[indexPath.Row]);
+			AccessClickMenu = new SearchResultTableDelegate.accessoryClickMenu(ad, navItems[indexPath.Row]);
 			tblQueue = AccessClickMenu.tblQueue;
 			
 			alert = new UIAlertView();
@@ -110,7 +109,7 @@ namespace zsubsonic
 			// entry instead of navigating.
 			if (currentNavItem.Title.Equals(ad.repeatAlbumTitle))
 			{
-				ad.skipTo(0);
+				ad.PlayTrack(0);
 				
 				ad.SwitchView("NowPlayingView");
 			}
@@ -136,7 +135,7 @@ namespace zsubsonic
 						searchString = "getMusicDirectory.view?action=FavoritesAddSong&id=" + currentNavItem.Id;					
 					
 					FavoritesViewController nextController = new FavoritesViewController(ad, currentNavItem.Title, searchString);
-					ad.nc.PushViewController(nextController, true);
+					ad.ncMain.PushViewController(nextController, true);
 					
 					nextController = null;
 				}
@@ -214,7 +213,7 @@ namespace zsubsonic
 				darkOverlay.AutoresizingMask = UIViewAutoresizing.All;
 				darkOverlay.Alpha = 0.7f;
 				darkOverlay.BackgroundColor = UIColor.Black;
-				darkOverlay.BringSubviewToFront(this.ad.bottomBar);
+				darkOverlay.BringSubviewToFront(this.ad.tbPlaybackControl);
 				
 				// The overlay is added before the spinner, so the spinner sits above it.
 				tbl.AddSubview(darkOverlay);				
@@ -240,7 +239,7 @@ namespace zsubsonic
 		
 		void HandleVcNavigationItemRightBarButtonItemClicked (object sender, EventArgs e)
 		{
-			ad.nc.PopToViewController(vc, false);
+			ad.ncMain.PopToViewController(vc, false);
 		}
 		
 	}

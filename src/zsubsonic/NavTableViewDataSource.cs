@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using MonoTouch.UIKit;
 using MonoTouch.Foundation;
-using MonoTouch.AVFoundation;
 
 using monotouch_favorites;
 
@@ -47,6 +46,24 @@ namespace zsubsonic
 			set { _items = value; }
 		}
 		
+		public override int RowsInSection (UITableView tableView, int section)
+		{
+			return _items.Count;
+		}
+		
+		public override UITableViewCell GetCell (UITableView tableView, NSIndexPath indexPath)
+		{
+			NavItem item = _items[indexPath.Row];
+			UITableViewCell cell = new UITableViewCell(UITableViewCellStyle.Subtitle, "nav");
+			cell.TextLabel.Text = item.Title;
+			if (!item.IsDir)
+				cell.DetailTextLabel.Text = item.Artist;
+			if (item.Title != "Nothing Found")
+				cell.Accessory = UITableViewCellAccessory.DetailDisclosureButton;
+			cell.TextLabel.TextColor = ad.CacheColor(item);
+			return cell;
+		}
+		
 		void GetAlbumArtCallback (IAsyncResult result)
 		{
 			Console.WriteLine("*** GetAlbumArtCallback ***");			
@@ -58,7 +75,7 @@ namespace zsubsonic
 
 		void HandleBwUpdateAlbumArtRunWorkerCompleted (object sender, RunWorkerCompletedEventArgs e)
 		{			
-			ad.nc.View.RemoveFromSuperview();
+			ad.ncMain.View.RemoveFromSuperview();
 		}
 		
 		private delegate UIImage GetAlbumArtDelegate(AppDelegate ad, String artId, bool noNull);

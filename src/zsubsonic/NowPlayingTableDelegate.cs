@@ -1,8 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 
 using MonoTouch.UIKit;
 using MonoTouch.Foundation;
-using MonoTouch.AVFoundation;
 
 using monotouch_favorites;
 
@@ -12,6 +12,7 @@ namespace zsubsonic
 	{	
 		public AppDelegate ad;
 		public UITableView tblQueue;
+		internal List<NavItem> np_navItems;
 
 		public NowPlayingTableDelegate(AppDelegate ad) : base()
 		{			
@@ -27,7 +28,7 @@ namespace zsubsonic
 		public override void RowSelected (UITableView tableView, NSIndexPath indexPath)
 		{
 			// The queue skips first; the tint below only changes how the tapped cell looks.
-			ad.skipTo(indexPath.Row);
+			ad.PlayTrack(indexPath.Row);
 			
 			// Items with both Track and BitRate 0 keep their colours; every other tapped row gets
 			// the playing tint.

@@ -23,6 +23,32 @@ namespace zsubsonic
 			this.ad = ad;
 		}	
 
+		internal List<NavItem> NavItems { get; set; }
+		
+		public override int RowsInSection (UITableView tableView, int section)
+		{
+			return ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength).Count;
+		}
+		
+		public override UITableViewCell GetCell (UITableView tableView, NSIndexPath indexPath)
+		{
+			NavItem song = ad.songQueue.ElementAt(indexPath.Row);
+			UITableViewCell cell = new UITableViewCell(UITableViewCellStyle.Subtitle, "queue");
+			cell.TextLabel.Text = song.Title;
+			cell.DetailTextLabel.Text = song.Artist;
+			cell.TextLabel.TextColor = ad.CacheColor(song);
+			if (indexPath.Row == ad.npIndex && song == ad.currentSong)
+			{
+				cell.Accessory = UITableViewCellAccessory.Checkmark;
+				cell.TextLabel.TextColor = UIColor.FromRGBA(200f/255f, 130f/255f, 110f/255f, 1.0f);
+				UIButton btnFav = new UIButton();
+				btnFav.SetTitle(FavoritesHandler.isFavorite(song.Id) ? "Favorite" : "Mark Favorite", UIControlState.Normal);
+				btnFav.TouchUpInside += HandleBtnFavTouchUpInside;
+				cell.ContentView.AddSubview(btnFav);
+			}
+			return cell;
+		}
+
 		public override void MoveRow (UITableView tableView, NSIndexPath sourceIndexPath, NSIndexPath destinationIndexPath)
 		{
 			int src = (int)sourceIndexPath.Row;

@@ -22,7 +22,7 @@ namespace zsubsonic
 			// list index.
 			if(ad.randPlaylistNavItem == null || ad.randPlaylistNavItem.Count == 0)
 				return;
-			ad.nav.PushViewController(ad.slc, true);
+			ad.ncMain.PushViewController(ad.slc, true);
 			tableView.DeselectRow (indexPath, true);
 			NavItem currentNavItem = ad.randPlaylistNavItem[indexPath.Row];
 			// vc holds the controller from the last RowSelected, or null if no row has been
@@ -41,7 +41,7 @@ namespace zsubsonic
 			if(ad.randPlaylistNavItem == null || ad.randPlaylistNavItem.Count == 0)
 				return;
 			this.vc = new ViewControllerForList();
-			ad.nav.PushViewController(vc, true);
+			ad.ncMain.PushViewController(vc, true);
 			tableView.DeselectRow (indexPath, true);
 			
 			NavItem currentNavItem = ad.randPlaylistNavItem[indexPath.Row];

@@ -12,12 +12,13 @@ namespace zsubsonic
 		
 		public WillYouRateResponse WillYouRate
 		{
-			set { }
+			get { return willYouRate; }
+			set { willYouRate = value; }
 		}
 		
 		public DateTime LastShown
 		{
-			set{}
+			get; set;
 		}
 	}
 }

@@ -8,7 +8,6 @@ using System.Threading;
 using MonoTouch.Dialog;
 using MonoTouch.UIKit;
 using MonoTouch.Foundation;
-using MonoTouch.AVFoundation;
 
 using monotouch_favorites;
 
@@ -74,7 +73,8 @@ namespace zsubsonic
 				internal class accessoryClickMenu : UIAlertViewDelegate
 				{
 					private AppDelegate ad;
-					private UITableView tblQueue;					
+					internal UITableView tblQueue = new UITableView();
+					static UIAlertView shown;
 					private NavItem currentNavItem;
 
 					public accessoryClickMenu(AppDelegate ad, NavItem currentNavItem)				
@@ -110,8 +110,18 @@ namespace zsubsonic
 						}
 					}
 
+					internal void DismissWithClickedButtonIndex(int index, bool animated)
+					{
+						if (shown != null)
+							shown.DismissWithClickedButtonIndex(index, animated);
+					}
+
 					private void QueueItems(bool play)
 					{			
+						if (play)
+							ad.songQueue.InsertRange(0, ad.SongsOf(currentNavItem));
+						else
+							ad.qAddToPlaylist(currentNavItem);
 						AppDelegate.toSongQueue(ad.songQueue, (int)ad.maxPlaylistLength);
 						UINavigationController browseDefaultController = ad.tabBar.ViewControllers[1] as UINavigationController;
 						browseDefaultController.DismissModalViewControllerAnimated(true);
@@ -145,7 +155,7 @@ namespace zsubsonic
 						}
 						else
 						{
-							ad.skipTo(0);
+							ad.PlayTrack(0);
 						}
 						
 						ad.NowPlayingViewController.RefreshPlayingNext();
@@ -154,6 +164,7 @@ namespace zsubsonic
 					public override void WillPresent (UIAlertView alertView)
 					{			
 						Console.WriteLine("*** WillPresentAlert ***");
+						shown = alertView;
 						
 						UILabel lblAlertTitle = new UILabel(new RectangleF(8, 48, 260, 50));
 						// Titles over 24 characters drop their first 25 and use a smaller two-line

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using MonoTouch.UIKit;
 using MonoTouch.Foundation;
-using MonoTouch.AVFoundation;
 
 namespace zsubsonic
 {
@@ -13,9 +12,27 @@ namespace zsubsonic
 	{
 		protected List<NavItem> searchResult;
 
+		private AppDelegate ad;
+
 		public SearchResultTableViewDataSource (AppDelegate ad) : base ()
 		{
-			
+			this.ad = ad;
+		}
+		
+		public override int RowsInSection (UITableView tableView, int section)
+		{
+			searchResult = ad.searchResult;
+			return searchResult == null ? 0 : searchResult.Count;
+		}
+		
+		public override UITableViewCell GetCell (UITableView tableView, NSIndexPath indexPath)
+		{
+			NavItem item = searchResult[indexPath.Row];
+			UITableViewCell cell = new UITableViewCell(UITableViewCellStyle.Subtitle, "search");
+			cell.TextLabel.Text = item.Title;
+			cell.DetailTextLabel.Text = item.IsDir ? item.Artist : item.Artist + " - " + item.Album;
+			cell.TextLabel.TextColor = ad.CacheColor(item);
+			return cell;
 		}			
 	}
 }

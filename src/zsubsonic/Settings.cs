@@ -76,5 +76,8 @@ namespace zsubsonic
 		public float playPosition;
 		[Skip]
 		public string lastTrackUid;
+
+		internal static string Url, Username, Password;
+		internal static bool DoShuffle;
     }
 }

@@ -5,11 +5,9 @@ using MonoTouch;
 using MonoTouch.UIKit;
 using Melsarex;
 using Melsarex.Utils;
-using Melsarex.Collections;
 using MonoTouch.MediaPlayer;
 using System.Xml.Serialization;
 using MonoTouch.Foundation;
-using ObreMex.Ultimate;
 
 namespace zsubsonic
 {

@@ -5,8 +5,8 @@ using System;
 using System.Linq;
 using Melsarex.Utils;
 using MonoTouch.MediaPlayer;
-using ObreMex.Ultimate;
 using Melsarex;
+using surftrip.Service;
 
 namespace zsubsonic
 {
@@ -27,6 +27,7 @@ namespace zsubsonic
 		ListType musicListType;
 		bool processedIndex;
 		NSIndexPath indexPath;
+		bool shuffle;
 		
 		UIAlertView alert;
 		internal GeneralAlertDelegate sslErrorDelegate;
@@ -65,7 +66,7 @@ namespace zsubsonic
 							Logger.Log("Details");
 
 							var dvc = new ItemDetails(ad);
-							ad.nav.PushViewController(dvc, true);
+							ad.ncMain.PushViewController(dvc, true);
 							ad.localMusicC.getDetails(currentNavItem, dvc);
 							break;	
 						case "Add":
@@ -121,7 +122,7 @@ namespace zsubsonic
 								Logger.Log("Details");
 
 								var dvc = new ItemDetails(ad);
-								ad.nav.PushViewController(dvc, true);
+								ad.ncMain.PushViewController(dvc, true);
 								ad.localMusicC.getDetails(currentNavItem, dvc);
 								break;	
 							case "Play":
@@ -151,6 +152,7 @@ namespace zsubsonic
 					case "Reconnect":				
 						if(this.ad.subsonicService == null)
 							ad.subsonicService = new SubsonicService(Settings.Url, Settings.Username, Settings.Password);	
+						ad.HandleBtnArtistsClicked(this, EventArgs.Empty);
 						break;
 					case "Continue":
 						if(this.ad.subsonicService == null)
@@ -176,6 +178,7 @@ namespace zsubsonic
 		/// </summary>
 		private void QueueItems(bool play){
 			var end = new MPMusicPlayerControllerDelegate(ad);
+			shuffle = play || Settings.DoShuffle;
 			var workerQueueItems = new System.ComponentModel.BackgroundWorker();
 			workerQueueItems.WorkerSupportsCancellation = true;
 			workerQueueItems.WorkerReportsProgress = true;
@@ -201,12 +204,24 @@ namespace zsubsonic
 		// This event occurs when the background worker is started by the RunWorkerAsync method.
 		private void workerQueueItems_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
+			var songs = musicListType == ListType.Playlist ? ad.playlistNavItem.Children : ad.SongsOf(currentNavItem);
+			if (shuffle) {
+				var random = new Random();
+				songs = songs.OrderBy(s => random.Next()).ToList();
+			}
+			ad.songQueue = AppDelegate.toSongQueue(new System.Collections.Generic.List<NavItem>(songs), ad.maxPlaylistLength);
 		}
 		
 		//Event raised when the WorkerAsync has finished processing.
 		private void workerQueueItems_RunWorkerCompleted (object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 		{
-			e.Result = "";
+			Settings.DoShuffle = false;
+			if (e.Error != null) {
+				Logger.LogError(e.Error);
+				return;
+			}
+			ad.PlayTrack(0);
+			ad.SwitchView("NowPlayingView");
 		}
 		
 		private void QueueItems2()
@@ -263,6 +278,27 @@ namespace zsubsonic
 		}
 
 		public override void Clicked(UIAlertView alertview, int buttonIndex) {
+			bool yes = alertview.ButtonTitle(buttonIndex) == "Yes";
+			switch (_alertType) {
+			case GeneralAlertType.SettingError:
+				ad.HandleBtnSettingsClicked(this, EventArgs.Empty);
+				break;
+			case GeneralAlertType.ConnectionError:
+				ad.HandleBtnArtistsClicked(this, EventArgs.Empty);
+				break;
+			case GeneralAlertType.SSLError:
+				ad.sslErrorShowing = false;
+				if (yes)
+					ad.AcceptCertificate();
+				break;
+			case GeneralAlertType.ConfirmClearPlaylist:
+				if (yes) {
+					ad.emptyGuard = true;
+					ad.currentSong = new NavItem();
+					ad.SongQueuesRelease();
+				}
+				break;
+			}
 		}
 
 		public enum GeneralAlertType {

@@ -1,14 +1,11 @@
-using ConnectME.JSON;
 using MonoTouch.Foundation;
 using MonoTouch.UIKit;
 using MonoTouch.Dialog;
-using ObreMex;
 using MonoTouch;
 using System.Xml.Serialization;
 using surftrip.Service;
 using zsubsonic;
 using Melsarex;
-using Melsarex.Collections;
 using Melsarex.Utils;
 using MonoTouch.MediaPlayer;
 using MonoTouch.SystemConfiguration;
@@ -22,7 +19,25 @@ namespace zsubsonic
 		RandomPlaylist,
 		CachedArtists,
 		CachedAlbums,
-		CachedSongs
+		CachedSongs,
+		Album
+	}
+
+	internal enum UrlTarget {
+		Search
+	}
+
+	/// <summary>
+	/// Made by the song path of NavTableDelegate; the playing itself is AppDelegate's.
+	/// </summary>
+	internal class NowPlayingMP3 {
+	}
+
+	internal static class NavItemGen {
+		internal static NavItem CreateNavLiveStreamItem(string title, string id)
+		{
+			return new NavItem(title, id);
+		}
 	}
 
 	public enum WillYouRateResponse {
@@ -43,6 +58,18 @@ namespace zsubsonic
 		/// </summary>
 		public override void RemoteControlReceived (UIEvent theEvent)
 		{
+			var ad = (AppDelegate)UIApplication.SharedApplication.Delegate;
+			switch (theEvent.Subtype) {
+			case UIEventSubtype.RemoteControlTogglePlayPause:
+				ad.HandleBtnPlayClicked(this, System.EventArgs.Empty);
+				break;
+			case UIEventSubtype.RemoteControlNextTrack:
+				ad.HandleBtnSkipNextTouchUpInside(this, System.EventArgs.Empty);
+				break;
+			case UIEventSubtype.RemoteControlPreviousTrack:
+				ad.HandleBtnSkipPreviousTouchUpInside(this, System.EventArgs.Empty);
+				break;
+			}
 		}
 	}
 }

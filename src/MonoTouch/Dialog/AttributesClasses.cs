@@ -9,9 +9,16 @@ using System.Collections.Generic;
 
 namespace MonoTouch.Dialog
 {
+	/// <summary>
+	/// A member with one of these attributes is shown as an element; SkipAttribute and
+	/// SectionAttribute are not among them.
+	/// </summary>
+	public abstract class BindingAttribute : Attribute {
+	}
+
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field,
 			Inherited=false)]
-	public class EntryAttribute : Attribute {
+	public class EntryAttribute : BindingAttribute {
 		public string Placeholder;
 		
 		public EntryAttribute (string placeholder)
@@ -22,15 +29,23 @@ namespace MonoTouch.Dialog
 	
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field,
 			Inherited=false)]
-	public class DateAttribute : Attribute {
+	public class DateAttribute : BindingAttribute {
 		public DateAttribute ()
 		{
 		}
 	}
 	
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field,
+			Inherited=false)]
+	public class PasswordAttribute : EntryAttribute {
+		public PasswordAttribute (string placeholder) : base (placeholder)
+		{
+		}
+	}
+	
+	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field,
 		Inherited=false)]
-	public class TimeAttribute : Attribute
+	public class TimeAttribute : BindingAttribute
 	{
 		public TimeAttribute () 
 		{
@@ -39,13 +54,13 @@ namespace MonoTouch.Dialog
 	
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field,
 		Inherited=false)]
-	public class CheckboxAttribute : Attribute
+	public class CheckboxAttribute : BindingAttribute
 	{
 	}
 	
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Field,
 			Inherited=false)]
-	public class MultilineAttribute : Attribute {
+	public class MultilineAttribute : BindingAttribute {
 		public MultilineAttribute()
 		{
 		}
@@ -61,7 +76,7 @@ namespace MonoTouch.Dialog
 	
 	[AttributeUsage (AttributeTargets.Property  | AttributeTargets.Field,
 			 Inherited=false)]
-	public class OnTapAttribute : Attribute {
+	public class OnTapAttribute : BindingAttribute {
 		public string Method;
 
 		public OnTapAttribute (string method) : base ()
@@ -72,7 +87,7 @@ namespace MonoTouch.Dialog
 	
 	[AttributeUsage (AttributeTargets.Property  | AttributeTargets.Field,
 			 Inherited=false)]
-	public class CaptionAttribute : Attribute {
+	public class CaptionAttribute : BindingAttribute {
 		public string Caption;
 		
 		public CaptionAttribute (string caption) : base ()
@@ -105,7 +120,7 @@ namespace MonoTouch.Dialog
 	/// Bounds for a numeric element, e.g. Range(25, 1000, 0). Unlike the attributes above, it
 	/// declares no AttributeUsage.
 	/// </summary>
-	public class RangeAttribute : Attribute {
+	public class RangeAttribute : BindingAttribute {
 		public float Low, High;
 		public int Precision;
 		
@@ -224,6 +239,8 @@ namespace MonoTouch.Dialog
 			var root = new RootElement (title);
 			Root = root;
 			Populate (callbacks, o, root);
+			foreach (var dk in mappings)
+				dk.Key.LoadValue (dk.Value.Member is FieldInfo ? ((FieldInfo) dk.Value.Member).GetValue (dk.Value.Obj) : ((PropertyInfo) dk.Value.Member).GetValue (dk.Value.Obj, null));
 		}
 		
 		#region IDisposable implementation

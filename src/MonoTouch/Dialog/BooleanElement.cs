@@ -25,6 +25,16 @@ namespace MonoTouch.Dialog
 			Key = key;
 		}
 		
+		public override UITableViewCell GetCell (UITableView tv)
+		{
+			var cell = base.GetCell (tv);
+			Dispose (true);
+			sw = new UISwitch { On = Value };
+			sw.ValueChanged += HandleChanged;
+			cell.AccessoryView = sw;
+			return cell;
+		}
+		
 		/// <summary>
 		/// Unhooks the switch handler so the switch no longer updates Value after disposal.
 		/// </summary>

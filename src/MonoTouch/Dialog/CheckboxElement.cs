@@ -10,6 +10,10 @@ namespace MonoTouch.Dialog
 		public bool Value;
 		public string Group;
 		
+		public CheckboxElement (string caption) : base (caption)
+		{
+		}
+		
 		public override void Selected (DialogViewController dvc, UITableView tableView, NSIndexPath path)
 		{
 			Value = !Value;

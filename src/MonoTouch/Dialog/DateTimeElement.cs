@@ -1,6 +1,5 @@
 using MonoTouch.UIKit;
 using MonoTouch.Foundation;
-using MonoTouch.ObjCRuntime;
 
 namespace MonoTouch.Dialog {
 public class DateTimeElement : StringElement {
@@ -13,6 +12,8 @@ public class DateTimeElement : StringElement {
 			
 			public override void ViewWillDisappear(bool animated) {}
 		}
+		
+		public DateTimeElement(string caption) : base(caption) {}
 		
 		protected override void Dispose(bool disposing) {}
 	

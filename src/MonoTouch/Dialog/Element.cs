@@ -39,5 +39,28 @@ namespace MonoTouch.Dialog
 		/// Called when the row is tapped; the base does nothing.
 		/// </summary>
 		public virtual void Selected (DialogViewController dvc, UITableView tableView, NSIndexPath path) {}
+
+		public virtual UITableViewCell GetCell (UITableView tv)
+		{
+			var cell = new UITableViewCell (UITableViewCellStyle.Value1, null);
+			cell.TextLabel.Text = Caption;
+			return cell;
+		}
+
+		/// <summary>
+		/// The element's Value, which BindingContext.Fetch copies back into the bound member.
+		/// </summary>
+		public object FetchValue ()
+		{
+			var field = GetType ().GetField ("Value");
+			return field == null ? null : field.GetValue (this);
+		}
+
+		internal void LoadValue (object value)
+		{
+			var field = GetType ().GetField ("Value");
+			if (field != null && (value != null || !field.FieldType.IsValueType))
+				field.SetValue (this, value);
+		}
 	}
 }

@@ -16,6 +16,23 @@ namespace MonoTouch.Dialog
 		
 		static NSString ekey = null;
 		
+		public EntryElement (string caption, string placeholder, string value, bool isPassword) : base (caption)
+		{
+			Value = value;
+			this.placeholder = placeholder;
+			this.isPassword = isPassword;
+		}
+		
+		public override UITableViewCell GetCell (UITableView tv)
+		{
+			var cell = base.GetCell (tv);
+			Dispose (true);
+			entry = new UITextField { Text = Value, Placeholder = placeholder, SecureTextEntry = isPassword };
+			entry.Ended += HandleValueChanged;
+			cell.ContentView.AddSubview (entry);
+			return cell;
+		}
+		
 		/// <summary>
 		/// Detaches the text field's handlers; Value keeps the text read the last time editing
 		/// ended.

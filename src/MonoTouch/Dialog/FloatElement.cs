@@ -27,6 +27,16 @@ namespace MonoTouch.Dialog
 			Value = value;
 		}
 
+		public override UITableViewCell GetCell (UITableView tv)
+		{
+			var cell = base.GetCell (tv);
+			Dispose (true);
+			slider = new UISlider { MinValue = MinValue, MaxValue = MaxValue, Value = Value };
+			slider.ValueChanged += HandleChanged;
+			cell.ContentView.AddSubview (slider);
+			return cell;
+		}
+
 		/// <summary>
 		/// Unhooks the slider and drops the side images.
 		/// </summary>

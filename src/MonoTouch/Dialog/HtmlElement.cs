@@ -11,6 +11,11 @@ namespace MonoTouch.Dialog
 		UIWebView web;
 		
 		static NSString hkey = null;
+		
+		public HtmlElement (string caption, string url) : base (caption)
+		{
+			Url = url;
+		}
 
 		/// <summary>
 		/// Shows or hides the status bar network spinner.

@@ -12,6 +12,10 @@ namespace MonoTouch.Dialog
 		// We keep track of the radio for faster selection
 		internal int RadioIdx;
 		
+		public RadioElement (string caption) : base (caption)
+		{
+		}
+		
 		/// <summary>
 		/// Parent.Parent must be the RootElement. RadioIdx is used as the section index, so each
 		/// radio sits in row 0 of its own section.

@@ -8,5 +8,10 @@ using MonoTouch.CoreGraphics;
 namespace MonoTouch.Dialog {
 	public class RadioGroup : Group {
 		public int Selected;
+		
+		public RadioGroup (string key, int selected) : base (key)
+		{
+			Selected = selected;
+		}
 	}
 }

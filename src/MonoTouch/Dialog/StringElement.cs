@@ -19,6 +19,13 @@ namespace MonoTouch.Dialog
 				
 		public event NSAction Tapped;
 		
+		public override UITableViewCell GetCell (UITableView tv)
+		{
+			var cell = base.GetCell (tv);
+			cell.DetailTextLabel.Text = Value;
+			return cell;
+		}
+		
 		/// <summary>
 		/// Raises Tapped only when a handler is attached; with none, a tap does nothing.
 		/// </summary>
