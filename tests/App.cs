@@ -37,6 +37,8 @@ namespace zsubsonic.Tests
 		/// <summary>An empty documents folder, with settingsXml saved in it unless null.</summary>
 		public static void Prepare(string settingsXml)
 		{
+			if (HeadlessHost.Running)
+				Do("wait 0");
 			HeadlessHost.Quit();
 			Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			Assert.Contains("zsubsonic-tests", Home);

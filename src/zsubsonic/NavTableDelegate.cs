@@ -133,6 +133,8 @@ namespace zsubsonic
 						searchString = "getMusicDirectory.view?action=FavoritesAddAlbum&id=" + currentNavItem.Id;
 					else
 						searchString = "getMusicDirectory.view?action=FavoritesAddSong&id=" + currentNavItem.Id;					
+					if (currentNavItem.IsPlaylist)
+						searchString = "getPlaylist.view?id=" + currentNavItem.Id;
 					
 					FavoritesViewController nextController = new FavoritesViewController(ad, currentNavItem.Title, searchString);
 					ad.ncMain.PushViewController(nextController, true);

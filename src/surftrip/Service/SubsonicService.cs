@@ -32,9 +32,14 @@ namespace surftrip.Service
 				+ "&p=" + Uri.EscapeDataString(password) + "&v=1.4.0&c=zsubsonic";
 		}
 
+		/// <summary>The answer's bytes; a song (stream.view) answered with an error document throws.</summary>
 		public Stream Open(string view)
 		{
-			return WebRequest.Create(MakeUrl(view)).GetResponse().GetResponseStream();
+			var response = WebRequest.Create(MakeUrl(view)).GetResponse();
+			if (view.StartsWith("stream.view") && response.ContentType.Contains("xml"))
+				using (var reader = new StreamReader(response.GetResponseStream()))
+					throw new WebException(reader.ReadToEnd());
+			return response.GetResponseStream();
 		}
 
 		/// <summary>The answer of a call; a "failed" answer throws with the server's message.</summary>
