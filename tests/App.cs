@@ -88,6 +88,13 @@ namespace zsubsonic.Tests
 			return Do("row " + N(screen, "table:") + " " + Row(screen, album));
 		}
 
+		/// <summary>Starts against the local server and plays a song of an album: the Now Playing screen.</summary>
+		public static string Play(string artist, string album, string song)
+		{
+			var screen = OpenAlbum(Start(Settings(Server)), artist, album);
+			return Do("row " + N(screen, "table:") + " " + Row(screen, song));
+		}
+
 		/// <summary>The row number of the first table row that holds text.</summary>
 		public static int Row(string screen, string text)
 		{

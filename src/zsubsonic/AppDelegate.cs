@@ -775,6 +775,8 @@ namespace zsubsonic
 
 		private void SelectPlayingTrack(bool animateScroll)
 		{
+			if (songQueue.Contains(currentSong))
+				npIndex = songQueue.IndexOf(currentSong);
 			if (npIndex >= 0 && npIndex < songQueue.Count)
 				ScrollToRowAfter(animateScroll ? 300 : 0, npIndex);
 		}
@@ -1242,7 +1244,7 @@ namespace zsubsonic
 
 		private void UpdateTrackInfo()
 		{
-			lblTrackInfo.Text = string.Format("Track {0} - {1} {2} - {3} kbps", currentSong.Track, currentSong.Genre, currentSong.Year, currentSong.BitRate / 1000);
+			lblTrackInfo.Text = currentSong.Id == null ? "" : string.Format("Track {0} - {1} {2} - {3} kbps", currentSong.Track, currentSong.Genre, currentSong.Year, currentSong.BitRate / 1000);
 		}
 
 		internal List<UIButton> favButtons;
@@ -1363,6 +1365,7 @@ namespace zsubsonic
 			Stop(false);
 			songQueue.Clear();
 			npIndex = -1;
+			UpdateNowPlaying2Title();
 			RefreshPlayingNext();
 			emptyGuard = false;
 		}

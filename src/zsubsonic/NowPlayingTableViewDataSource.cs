@@ -98,19 +98,7 @@ namespace zsubsonic
 			if (ad.npIndex > -1)
 			{
 				// Runs only when the current song was found in songQueue before the move.
-				ad.npIndex = 0;
-				foreach (NavItem ni in songQueueAsList)
-				{
-					// subtraction, not equals, because the item we're using has already been inserted, so
-					// will cause an off-by-one error
-					if (ni.Id == ad.currentSong.Id && ni.Uid != ad.currentSong.Uid)
-						if (ad.npIndex == 0)
-							ad.npIndex += dest - src;
-						else
-							ad.npIndex += 1;
-					else
-						ad.npIndex += 1;
-				}
+				ad.npIndex = ad.songQueue.IndexOf(ad.currentSong);
 			}
 			
 			// Both table objects share one list instance.
@@ -135,8 +123,12 @@ namespace zsubsonic
 			Console.WriteLine("**** CommitEditingStyle -> ad.currentSong.PlayState " + ad.currentSong.PlayState);
 			
 			// the queue package so regenerates the presumed to be playing version.  use the current index to track it
-			ad.currentSong = ad.songQueue.ElementAt(currIndex);			
-			ad.currentSong.PlayState = AppDelegate.PlayState.Playing;
+			int playing = indexPath.Row < currIndex ? currIndex - 1 : currIndex;
+			if (playing >= 0 && playing < ad.songQueue.Count)
+			{
+				ad.currentSong = ad.songQueue.ElementAt(playing);
+				ad.currentSong.PlayState = AppDelegate.PlayState.Playing;
+			}
 			
 			ad.NowPlayingViewController.RefreshPlayingNext();
 			
