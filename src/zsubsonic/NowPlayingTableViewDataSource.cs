@@ -145,7 +145,7 @@ namespace zsubsonic
 		
 		void HandleBtnFavTouchUpInside (object sender, EventArgs e)
 		{
-			((UIButton)sender).ImageView.Image = FavoritesHandler.addFavorite("testpath", "testid", "testtitle", "testartis", "testcount");
+			((UIButton)sender).ImageView.Image = FavoritesHandler.addFavorite(ad.CachePath(ad.currentSong), ad.currentSong.Id, ad.currentSong.Title, ad.currentSong.Artist, "1");
 		}
 	}
 }
