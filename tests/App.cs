@@ -19,6 +19,7 @@ namespace zsubsonic.Tests
 		public const string Server = "http://127.0.0.1:4040";
 		public static string Home;
 
+
 		public static string Settings(string url, string extra = "")
 		{
 			return "<?xml version=\"1.0\"?><ArrayOfSettings><Settings><Server_1><serverDescription>Local</serverDescription><serverUrl>" + url
@@ -40,6 +41,8 @@ namespace zsubsonic.Tests
 			if (HeadlessHost.Running)
 				Do("wait 0");
 			HeadlessHost.Quit();
+			foreach (var url in new[] { "https://127.0.0.1:4443", "https://localhost:4443" })
+				System.Net.ServicePointManager.FindServicePoint(new Uri(url)).CloseConnectionGroup(null);
 			Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			Assert.Contains("zsubsonic-tests", Home);
 			if (Directory.Exists(Home))
