@@ -1180,6 +1180,7 @@ namespace zsubsonic
 		{
 			NavItem song = playing;
 			w("*** streaming: " + song.Title);
+			lastSeekPos = 0;
 			SetDownloadingColor(song);
 			lastSongDownloadedCompletely = DownloadSong(song, spb);
 			SetDoneDownloadingColor(song, true);
