@@ -970,7 +970,7 @@ namespace MonoTouch.UIKit
 		{
 			Console.WriteLine(HeadlessHost.Launch(System.Reflection.Assembly.GetCallingAssembly()));
 			string line;
-			while ((line = Console.In.ReadLine()) != null && line.Trim() != "quit")
+			while (HeadlessHost.Running && (line = Console.In.ReadLine()) != null && line.Trim() != "quit")
 				Console.WriteLine(HeadlessHost.Do(line));
 			HeadlessHost.Quit();
 		}

@@ -513,6 +513,7 @@ namespace zsubsonic
 			{
 				npIndex = row;
 				currentSong = songQueue[row];
+				UpdateNowPlaying2Title();
 				RefreshPlayingNext();
 			}
 			else
