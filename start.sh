@@ -12,5 +12,5 @@ if [ ! -f "$HOME/Settings.xml" ]; then
 <ArrayOfSettings><Settings><Server_1><serverDescription>Local</serverDescription><serverUrl>http://127.0.0.1:${PORT:-4040}</serverUrl><username>test</username><password>test</password></Server_1><maxPlaylistLength>100</maxPlaylistLength><songCache>1</songCache><highlightCached>true</highlightCached><headphoneControl>true</headphoneControl><saveTempPlaylist>true</saveTempPlaylist></Settings></ArrayOfSettings>
 XML
 fi
-dotnet build src -v q -nologo >/dev/null
+dotnet build src -v q -nologo >/dev/null || dotnet build src -nologo
 exec mono src/bin/Debug/net48/zsubsonic.exe

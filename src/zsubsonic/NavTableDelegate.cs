@@ -128,7 +128,8 @@ namespace zsubsonic
 					string searchString = "?action=FavoritesAddArtist";
 									
 					// Album lists use the album action and any other directory uses the song
-					// action, so the initial artist value is always overwritten.
+					// action, so the initial artist value is always overwritten. A playlist row asks
+					// for the playlist itself.
 					if (musicListType == ListType.Album)
 						searchString = "getMusicDirectory.view?action=FavoritesAddAlbum&id=" + currentNavItem.Id;
 					else

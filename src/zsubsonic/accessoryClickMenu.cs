@@ -210,6 +210,7 @@ namespace zsubsonic
 				songs = songs.OrderBy(s => random.Next()).ToList();
 			}
 			ad.songQueue = AppDelegate.toSongQueue(new System.Collections.Generic.List<NavItem>(songs), ad.maxPlaylistLength);
+			((System.ComponentModel.BackgroundWorker)sender).ReportProgress(ad.songQueue.Count);
 		}
 		
 		//Event raised when the WorkerAsync has finished processing.
