@@ -63,12 +63,10 @@ namespace MonoTouch.AudioToolbox
 	{
 		public double SampleRate;
 		public int FramesPerPacket;
-		public int ChannelsPerFrame;
 	}
 
 	public struct AudioStreamPacketDescription
 	{
-		public long StartOffset;
 		public int DataByteSize;
 	}
 
@@ -123,7 +121,7 @@ namespace MonoTouch.AudioToolbox
 				}
 				if (data.Length - pos < length)
 					break;
-				packets.Add(new AudioStreamPacketDescription { StartOffset = output.Length, DataByteSize = length });
+				packets.Add(new AudioStreamPacketDescription { DataByteSize = length });
 				output.Write(data, pos, length);
 				pos += length;
 			}
@@ -145,8 +143,7 @@ namespace MonoTouch.AudioToolbox
 			int bitrate = (mpeg1 ? mpeg1Bitrates : mpeg2Bitrates)[bitrateIndex] * 1000;
 			StreamBasicDescription = new AudioStreamBasicDescription {
 				SampleRate = sampleRate,
-				FramesPerPacket = mpeg1 ? 1152 : 576,
-				ChannelsPerFrame = (d[p + 3] >> 6) == 3 ? 1 : 2
+				FramesPerPacket = mpeg1 ? 1152 : 576
 			};
 			return (mpeg1 ? 144 : 72) * bitrate / sampleRate + ((d[p + 2] >> 1) & 1);
 		}
@@ -158,13 +155,12 @@ namespace MonoTouch.AudioToolbox
 
 	public class BufferCompletedEventArgs : EventArgs
 	{
-		public int PacketCount;
 	}
 
 	public class OutputAudioQueue : IDisposable
 	{
 		readonly double packetSeconds;
-		readonly Queue<KeyValuePair<double, int>> buffers = new Queue<KeyValuePair<double, int>>();
+		readonly Queue<double> buffers = new Queue<double>();
 		readonly Timer clock;
 		double queuedSeconds, playedSeconds;
 		DateTime lastTick;
@@ -180,13 +176,11 @@ namespace MonoTouch.AudioToolbox
 		/// <summary>Seconds of the enqueued audio that have been played.</summary>
 		public double CurrentTime { get { lock (buffers) return playedSeconds; } }
 
-		public bool IsRunning { get { return running; } }
-
 		public void EnqueueBuffer(byte[] data, AudioStreamPacketDescription[] descriptions)
 		{
 			lock (buffers) {
 				queuedSeconds += descriptions.Length * packetSeconds;
-				buffers.Enqueue(new KeyValuePair<double, int>(queuedSeconds, descriptions.Length));
+				buffers.Enqueue(queuedSeconds);
 			}
 		}
 
@@ -212,18 +206,18 @@ namespace MonoTouch.AudioToolbox
 
 		void Tick(object state)
 		{
-			var done = new List<int>();
+			int done = 0;
 			lock (buffers) {
 				var now = DateTime.UtcNow;
 				if (running)
 					playedSeconds = Math.Min(queuedSeconds, playedSeconds + (now - lastTick).TotalSeconds);
 				lastTick = now;
-				while (buffers.Count > 0 && buffers.Peek().Key <= playedSeconds)
-					done.Add(buffers.Dequeue().Value);
+				for (; buffers.Count > 0 && buffers.Peek() <= playedSeconds; done++)
+					buffers.Dequeue();
 			}
-			foreach (var packets in done)
+			for (; done > 0; done--)
 				if (OutputCompleted != null)
-					OutputCompleted(this, new BufferCompletedEventArgs { PacketCount = packets });
+					OutputCompleted(this, new BufferCompletedEventArgs());
 		}
 
 		public void Dispose()

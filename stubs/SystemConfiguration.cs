@@ -9,10 +9,7 @@ namespace MonoTouch.SystemConfiguration
 	[Flags]
 	public enum NetworkReachabilityFlags
 	{
-		TransientConnection = 1,
 		Reachable = 2,
-		ConnectionRequired = 4,
-		IsLocalAddress = 65536,
 		IsDirect = 131072,
 		IsWWAN = 262144
 	}
@@ -29,10 +26,6 @@ namespace MonoTouch.SystemConfiguration
 		public NetworkReachability(IPAddress address)
 		{
 			adHoc = address.ToString().StartsWith("169.254.");
-		}
-
-		public NetworkReachability(string host)
-		{
 		}
 
 		public bool TryGetFlags(out NetworkReachabilityFlags flags)

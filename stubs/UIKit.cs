@@ -12,12 +12,11 @@ namespace MonoTouch.UIKit
 {
 	public enum UIViewAutoresizing { None = 0, FlexibleLeftMargin = 1, FlexibleWidth = 2, FlexibleRightMargin = 4, FlexibleTopMargin = 8, FlexibleHeight = 16, FlexibleBottomMargin = 32, All = 63 }
 	public enum UIControlState { Normal, Highlighted, Disabled, Selected }
-	public enum UIButtonType { Custom, RoundedRect, DetailDisclosure, InfoLight, InfoDark, ContactAdd }
 	public enum UILineBreakMode { WordWrap, CharacterWrap, Clip, HeadTruncation, TailTruncation, MiddleTruncation }
 	public enum UITextAlignment { Left, Center, Right }
 	public enum UIActivityIndicatorViewStyle { WhiteLarge, White, Gray }
 	public enum UIBarButtonItemStyle { Plain, Bordered, Done }
-	public enum UIBarButtonSystemItem { Done, Cancel, Edit, Save, Add, Action = 9, Trash = 16, Play = 17, Pause = 18, Rewind = 19, FastForward = 20 }
+	public enum UIBarButtonSystemItem { Action = 9 }
 	public enum UITableViewStyle { Plain, Grouped }
 	public enum UITableViewCellStyle { Default, Value1, Value2, Subtitle }
 	public enum UITableViewCellAccessory { None, DisclosureIndicator, DetailDisclosureButton, Checkmark }
@@ -47,7 +46,6 @@ namespace MonoTouch.UIKit
 		}
 
 		public static UIColor Black { get { return new UIColor(0, 0, 0, 1); } }
-		public static UIColor White { get { return new UIColor(1, 1, 1, 1); } }
 		public static UIColor Gray { get { return new UIColor(0.5f, 0.5f, 0.5f, 1); } }
 		public static UIColor Clear { get { return new UIColor(0, 0, 0, 0); } }
 		public CGColor CGColor { get { return new CGColor(); } }
@@ -123,11 +121,6 @@ namespace MonoTouch.UIKit
 
 		public virtual void RemoteControlReceived(UIEvent theEvent)
 		{
-		}
-
-		public virtual bool ResignFirstResponder()
-		{
-			return true;
 		}
 	}
 
@@ -271,11 +264,6 @@ namespace MonoTouch.UIKit
 		{
 			IsAnimating = true;
 		}
-
-		public void StopAnimating()
-		{
-			IsAnimating = false;
-		}
 	}
 
 	public class UIControl : UIView
@@ -287,10 +275,6 @@ namespace MonoTouch.UIKit
 		public event EventHandler AllEditingEvents;
 
 		public UIControl()
-		{
-		}
-
-		public UIControl(RectangleF frame) : base(frame)
 		{
 		}
 
@@ -324,15 +308,6 @@ namespace MonoTouch.UIKit
 		{
 		}
 
-		public UIButton(RectangleF frame) : base(frame)
-		{
-		}
-
-		public static UIButton FromType(UIButtonType type)
-		{
-			return new UIButton();
-		}
-
 		public void SetTitle(string title, UIControlState state)
 		{
 			titles[state] = title;
@@ -362,10 +337,6 @@ namespace MonoTouch.UIKit
 		{
 		}
 
-		public UITextField(RectangleF frame) : base(frame)
-		{
-		}
-
 		internal void Type(string text)
 		{
 			if (ShouldBeginEditing != null && !ShouldBeginEditing(this))
@@ -384,10 +355,6 @@ namespace MonoTouch.UIKit
 		public UISwitch()
 		{
 		}
-
-		public UISwitch(RectangleF frame) : base(frame)
-		{
-		}
 	}
 
 	public class UISlider : UIControl
@@ -395,10 +362,6 @@ namespace MonoTouch.UIKit
 		public float Value, MinValue, MaxValue = 1;
 
 		public UISlider()
-		{
-		}
-
-		public UISlider(RectangleF frame) : base(frame)
 		{
 		}
 	}
@@ -409,10 +372,6 @@ namespace MonoTouch.UIKit
 		public UIImage Image;
 		public bool Enabled = true;
 		public event EventHandler Clicked;
-
-		public UIBarButtonItem()
-		{
-		}
 
 		public UIBarButtonItem(string title, UIBarButtonItemStyle style, EventHandler handler)
 		{
@@ -438,10 +397,6 @@ namespace MonoTouch.UIKit
 		public UIBarButtonItem[] Items = new UIBarButtonItem[0];
 
 		public UIToolbar()
-		{
-		}
-
-		public UIToolbar(RectangleF frame) : base(frame)
 		{
 		}
 	}
@@ -553,7 +508,6 @@ namespace MonoTouch.UIKit
 		public string Title;
 		public string Message;
 		public UIAlertViewDelegate Delegate;
-		public int CancelButtonIndex = -1;
 
 		public UIAlertView()
 		{
@@ -565,7 +519,7 @@ namespace MonoTouch.UIKit
 			Message = message;
 			Delegate = del;
 			if (cancelButtonTitle != null)
-				CancelButtonIndex = AddButton(cancelButtonTitle);
+				AddButton(cancelButtonTitle);
 			foreach (var b in otherButtons ?? new string[0])
 				if (b != null)
 					AddButton(b);
