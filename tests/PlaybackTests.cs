@@ -49,6 +49,7 @@ namespace zsubsonic.Tests
 			App.Play("Alpha Band", "Second Wind", "Breeze");
 			var first = App.Ad.currentSpb;
 			App.Do("remote previous");
+			App.Do("remote toggle");
 			Assert.Equal("Breeze", App.Ad.currentSong.Title);
 			Assert.NotSame(first, App.Ad.currentSpb);
 			var second = App.Ad.currentSpb;
