@@ -613,11 +613,8 @@ namespace zsubsonic
 
 		private void HandleBtnQueueAllRandomClicked(object sender, EventArgs e)
 		{
-			if (randPlaylistNavItem == null)
-				return;
-			songQueue.AddRange(randPlaylistNavItem);
-			toSongQueue(songQueue, maxPlaylistLength);
-			RefreshPlayingNext();
+			foreach (NavItem song in randPlaylistNavItem ?? new List<NavItem>())
+				qAddToPlaylist(song);
 		}
 
 		private void HandleBtnGetRandomPlaylistTouchUpInside(object sender, EventArgs e)
