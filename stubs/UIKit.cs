@@ -453,7 +453,7 @@ namespace MonoTouch.UIKit
 	public class UIActionSheet : UIView
 	{
 		internal readonly List<string> Buttons = new List<string>();
-		public int DestructiveButtonIndex;
+		public int CancelButtonIndex;
 		public event EventHandler<UIButtonEventArgs> Clicked;
 
 		public int AddButton(string title)
@@ -822,7 +822,7 @@ namespace MonoTouch.UIKit
 
 		public UITableViewCell CellAt(NSIndexPath indexPath)
 		{
-			if (DataSource == null || indexPath.Section >= DataSource.NumberOfSections(this) || indexPath.Row >= DataSource.RowsInSection(this, indexPath.Section))
+			if (indexPath == null || DataSource == null || indexPath.Section >= DataSource.NumberOfSections(this) || indexPath.Row >= DataSource.RowsInSection(this, indexPath.Section))
 				return null;
 			return DataSource.GetCell(this, indexPath);
 		}

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using MonoTouch.Dialog;
+using MonoTouch.Foundation;
+using MonoTouch.UIKit;
 using Xunit;
 
 namespace zsubsonic.Tests
@@ -65,6 +69,56 @@ namespace zsubsonic.Tests
 			Assert.DoesNotContain("image: Images/favorite.png", screen);
 			screen = App.Do("tap " + App.N(screen, "button: Mark Favorite"));
 			Assert.DoesNotContain("button: Mark Favorite", screen);
+		}
+	
+		/// <summary>The dialog's rows, each cell made once and kept, as the cells a table shows.</summary>
+		class ShownCells : UITableViewSource
+		{
+			readonly UITableViewDataSource rows;
+			public readonly Dictionary<NSIndexPath, UITableViewCell> Cells = new Dictionary<NSIndexPath, UITableViewCell>();
+
+			public ShownCells(UITableViewDataSource rows)
+			{
+				this.rows = rows;
+			}
+
+			public override int NumberOfSections(UITableView tableView)
+			{
+				return rows.NumberOfSections(tableView);
+			}
+
+			public override int RowsInSection(UITableView tableView, int section)
+			{
+				return rows.RowsInSection(tableView, section);
+			}
+
+			public override UITableViewCell GetCell(UITableView tableView, NSIndexPath indexPath)
+			{
+				if (!Cells.ContainsKey(indexPath))
+					Cells[indexPath] = rows.GetCell(tableView, indexPath);
+				return Cells[indexPath];
+			}
+		}
+
+		[Fact]
+		public void TappingARadioMovesTheCheckmarkFromTheSelectedRadio()
+		{
+			var root = new RootElement("Settings");
+			root.Add(new StringElement("Name"));
+			var section = new Section("Quality", null);
+			root.Add(section);
+			var radios = new[] { new RadioElement("Low"), new RadioElement("Mid"), new RadioElement("High") };
+			foreach (var radio in radios)
+				section.Add(radio);
+			var dvc = new DialogViewController(root);
+			var table = (UITableView)dvc.View;
+			var shown = new ShownCells(table.DataSource);
+			table.DataSource = shown;
+			radios[2].Selected(dvc, table, NSIndexPath.FromRowSection(2, 1));
+			radios[1].Selected(dvc, table, NSIndexPath.FromRowSection(1, 1));
+			Assert.Equal(1, root.RadioSelected);
+			Assert.Equal(UITableViewCellAccessory.Checkmark, shown.Cells[NSIndexPath.FromRowSection(1, 1)].Accessory);
+			Assert.Equal(UITableViewCellAccessory.None, shown.Cells[NSIndexPath.FromRowSection(2, 1)].Accessory);
 		}
 	}
 }

@@ -40,6 +40,7 @@ namespace MonoTouch.Dialog
 			public Source (DialogViewController dvc)
 			{
 				this.dvc = dvc;
+				int radios = 0;
 				for (int i = 0; i < dvc.Root.Count; i++){
 					var section = dvc.Root [i] as Section;
 					if (section != null || groups.Count == 0){
@@ -49,8 +50,11 @@ namespace MonoTouch.Dialog
 					if (section == null)
 						rows [rows.Count - 1].Add (dvc.Root [i]);
 					else
-						for (int j = 0; j < section.Count; j++)
+						for (int j = 0; j < section.Count; j++){
 							rows [rows.Count - 1].Add (section [j]);
+							if (section [j] is RadioElement)
+								((RadioElement) section [j]).RadioIdx = radios++;
+						}
 				}
 			}
 			

@@ -49,7 +49,7 @@ namespace MonoTouch.Dialog
 					sheet.AddButton ("E-Mail link");
 					sheet.AddButton ("Copy link");
 					sheet.AddButton ("Cancel");
-					sheet.DestructiveButtonIndex = 3;
+					sheet.CancelButtonIndex = 3;
 					sheet.ShowInView (vc.View);
 				}
 					
@@ -97,6 +97,7 @@ namespace MonoTouch.Dialog
 
 		void HandleError (object webview, UIWebErrorArgs args)
 		{		
+			NetworkActivity = false;
 			var alert = new UIAlertView ("Error", args.Error.ToString (), null, "Ok", null);
 			alert.Show ();
 		}

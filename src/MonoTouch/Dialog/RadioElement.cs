@@ -17,27 +17,26 @@ namespace MonoTouch.Dialog
 		}
 		
 		/// <summary>
-		/// Parent.Parent must be the RootElement. RadioIdx is used as the section index, so each
-		/// radio sits in row 0 of its own section.
+		/// Parent.Parent must be the RootElement. Moves the checkmark from the selected radio's row
+		/// to this one, then raises Tapped.
 		/// </summary>
 		public override void Selected (DialogViewController dvc, UITableView tableView, NSIndexPath indexPath)
 		{
 			var root = Parent.Parent as RootElement;
-			if (root.RadioSelected == RadioIdx)
-				return;
-			
-			UITableViewCell cell;
-			
-			cell = tableView.CellAt (NSIndexPath.FromRowSection (0, root.RadioSelected));
-			// CellAt returns null for rows off screen, so only visible checkmarks are updated.
-			if (cell != null)
-				cell.Accessory = UITableViewCellAccessory.None;
-			cell = tableView.CellAt (NSIndexPath.FromRowSection (0, RadioIdx));
-			if (cell != null)
-				cell.Accessory = UITableViewCellAccessory.Checkmark;
-			
-			root.RadioSelected = RadioIdx;
-			
+			if (root.RadioSelected != RadioIdx){
+				UITableViewCell cell;
+				
+				cell = tableView.CellAt (root.PathForRadio (root.RadioSelected));
+				// CellAt returns null for rows off screen, so only visible checkmarks are updated.
+				if (cell != null)
+					cell.Accessory = UITableViewCellAccessory.None;
+				cell = tableView.CellAt (indexPath);
+				if (cell != null)
+					cell.Accessory = UITableViewCellAccessory.Checkmark;
+				
+				root.RadioSelected = RadioIdx;
+			}
+			base.Selected (dvc, tableView, indexPath);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MonoTouch.Foundation;
 
 namespace MonoTouch.Dialog
 {
@@ -28,6 +29,25 @@ namespace MonoTouch.Dialog
 			element.Parent = this;
 			elements.Add (element);
 			return element;
+		}
+		
+		/// <summary>
+		/// The row where DialogViewController shows the radio with this RadioIdx; null when there is none.
+		/// </summary>
+		internal NSIndexPath PathForRadio (int radio)
+		{
+			int group = -1;
+			foreach (var element in elements){
+				var section = element as Section;
+				if (section != null || group < 0)
+					group++;
+				for (int row = 0; section != null && row < section.Count; row++){
+					var r = section [row] as RadioElement;
+					if (r != null && r.RadioIdx == radio)
+						return NSIndexPath.FromRowSection (row, group);
+				}
+			}
+			return null;
 		}
 		
 		protected override void Dispose (bool disposing)
