@@ -150,6 +150,13 @@ namespace MonoTouch.UIKit
 				throw new TargetInvocationException(error);
 		}
 
+		/// <summary>As MonoTouch does, refuses a UIKit call made off the main thread.</summary>
+		internal static void EnsureUIThread()
+		{
+			if (Thread.CurrentThread != device.MainThread)
+				throw new InvalidOperationException("UIKit Consistency error: a UIKit call was made off the main thread.");
+		}
+
 		static string Do(Action action)
 		{
 			try {

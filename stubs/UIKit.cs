@@ -665,6 +665,7 @@ namespace MonoTouch.UIKit
 
 		public void PushViewController(UIViewController viewController, bool animated)
 		{
+			HeadlessHost.EnsureUIThread();
 			if (stack.Contains(viewController)) {
 				PopToViewController(viewController, animated);
 				return;

@@ -1,11 +1,23 @@
+using System;
 using System.Linq;
 using System.Net;
+using MonoTouch.UIKit;
 using Xunit;
 
 namespace zsubsonic.Tests
 {
 	public class BrowseTests
 	{
+		/// <summary>Saves a playlist of Ocean, entries times, on the server; returns its name made unique.</summary>
+		static string CreatePlaylist(string name, int entries)
+		{
+			name += " " + Guid.NewGuid().ToString("N").Substring(0, 6);
+			var song = App.Ad.subsonicService.GetNavItems("search.view?title=Ocean")[0];
+			var songs = string.Concat(Enumerable.Repeat("&songId=" + song.Id, entries));
+			new WebClient().DownloadString(App.Ad.subsonicService.MakeUrl("createPlaylist.view?name=" + Uri.EscapeDataString(name) + songs));
+			return name;
+		}
+
 		[Fact]
 		public void ArtistAlbumSongPlaysAndNowPlayingListsTheAlbum()
 		{
@@ -47,7 +59,7 @@ namespace zsubsonic.Tests
 			App.Start(App.Settings(App.Server).Replace("<maxPlaylistLength>100<", "<maxPlaylistLength>25<"));
 			var album = Enumerable.Range(1, 30).Select(i => new NavItem("Song " + i, "x" + i, false)).ToList();
 			var list = new ViewControllerForList { items = album };
-			App.Ad.ncMain.PushViewController(list, false);
+			HeadlessHost.Invoke(() => App.Ad.ncMain.PushViewController(list, false));
 			App.Ad.play(3);
 			App.Do("wait 0");
 			Assert.Equal(25, App.Ad.songQueue.Count);
@@ -73,6 +85,36 @@ namespace zsubsonic.Tests
 			screen = App.Do("row 2 0");
 			Assert.Contains("screen: Empty" + name, screen);
 			Assert.Empty(App.Ad.songQueue);
+		}
+	
+		[Fact]
+		public void TheAccessoryAlertShowsALongTitleFromItsStartAndATrackNumberedTitleWhole()
+		{
+			var screen = App.Start(App.Settings(App.Server));
+			var longName = CreatePlaylist("Songs For A Long Drive", 1);
+			var numbered = CreatePlaylist("03. Hey-Jude", 1);
+			screen = App.Do("tap " + App.N(screen, "item: Playlists"));
+			screen = App.Do("accessory 2 " + App.Row(screen, longName));
+			Assert.Contains("label: " + longName + "\n", screen.Replace("\r", ""));
+			App.Do("alert 2");
+			screen = App.Do("accessory 2 " + App.Row(screen, numbered));
+			Assert.Contains("label: " + numbered.Substring(4) + "\n", screen.Replace("\r", ""));
+		}
+
+		[Fact]
+		public void AfterPlayingFromAListLongerThanTheQueueItsLastRowsStillOpenTheirAlert()
+		{
+			var screen = App.Start(App.Settings(App.Server).Replace("<maxPlaylistLength>100<", "<maxPlaylistLength>25<"));
+			var name = CreatePlaylist("Thirty", 30);
+			screen = App.Do("tap " + App.N(screen, "item: Playlists"));
+			screen = App.Do("row 2 " + App.Row(screen, name));
+			Assert.Contains("29. Ocean | Beta Trio (i)", screen);
+			App.Do("row 2 3");
+			Assert.Equal(25, App.Ad.songQueue.Count);
+			screen = App.Do("tab 1");
+			screen = App.Do("accessory " + App.N(screen, "table:") + " 27");
+			Assert.Contains("label: Ocean", screen);
+			Assert.Contains("[0] Play", screen);
 		}
 	}
 }

@@ -1302,10 +1302,12 @@ namespace zsubsonic
 		/// </summary>
 		internal void play(int row)
 		{
-			ViewControllerForList list = ncMain.TopViewController as ViewControllerForList;
-			if (list != null)
-				songQueue = toSongQueue(new List<NavItem>(list.items), maxPlaylistLength);
-			InvokeOnMainThread(delegate { PlayTrack(row); });
+			InvokeOnMainThread(delegate {
+				ViewControllerForList list = ncMain.TopViewController as ViewControllerForList;
+				if (list != null)
+					songQueue = toSongQueue(new List<NavItem>(list.items), maxPlaylistLength);
+				PlayTrack(row);
+			});
 		}
 
 		internal void SwitchView(string view)

@@ -83,13 +83,15 @@ namespace zsubsonic
 		}	
 		
 		/// <summary>
-		/// Runs after DoWork finishes and removes the overlay and spinner that RowSelected added.
+		/// Runs after DoWork finishes, removes the overlay and spinner that RowSelected added and
+		/// enables the right bar button again.
 		/// </summary>
 		void HandleRowSelectedWorkerRunWorkerCompleted (object sender, RunWorkerCompletedEventArgs e)
 		{
 			tbl.BringSubviewToFront(wait);
 			darkOverlay.RemoveFromSuperview();
 			wait.RemoveFromSuperview();
+			vc.NavigationItem.RightBarButtonItem.Enabled = true;
 		}
 
 		/// <summary>
@@ -109,7 +111,7 @@ namespace zsubsonic
 			// entry instead of navigating.
 			if (currentNavItem.Title.Equals(ad.repeatAlbumTitle))
 			{
-				ad.PlayTrack(0);
+				InvokeOnMainThread(delegate { ad.PlayTrack(0); });
 				
 				ad.SwitchView("NowPlayingView");
 			}
@@ -138,7 +140,7 @@ namespace zsubsonic
 						searchString = "getPlaylist.view?id=" + currentNavItem.Id;
 					
 					FavoritesViewController nextController = new FavoritesViewController(ad, currentNavItem.Title, searchString);
-					ad.ncMain.PushViewController(nextController, true);
+					InvokeOnMainThread(delegate { ad.ncMain.PushViewController(nextController, true); });
 					
 					nextController = null;
 				}
@@ -159,20 +161,20 @@ namespace zsubsonic
 						ad.currentSong = ad.songQueue.ElementAt(ad.songQueue.Count()-1);
 					}					
 					
-					// ad.play takes this list's row index. The local list is then rebuilt from the
-					// queue, capped at maxPlaylistLength.
+					// ad.play takes this list's row index. The now-playing list is then rebuilt
+					// from the queue, capped at maxPlaylistLength.
 					ad.play(indexPath.Row);
 									
-					navItems = AppDelegate.toNavItems(ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength));
+					List<NavItem> npNavItems = AppDelegate.toNavItems(ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength));
 					
 					// Both now-playing table objects get the same list instance before the queue
 					// view is repopulated.
 					if (ad.tsource_np != null)
-						((NowPlayingTableViewDataSource)ad.tsource_np).NavItems = navItems;
+						((NowPlayingTableViewDataSource)ad.tsource_np).NavItems = npNavItems;
 					
 					if (ad.tdelegate_np != null)
 					{
-						ad.tdelegate_np.np_navItems = navItems;
+						ad.tdelegate_np.np_navItems = npNavItems;
 					}					
 
 					ad.DL.PopulateQueue();
@@ -230,11 +232,7 @@ namespace zsubsonic
 				bwHandleRowSelectedEvent.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
 					HandleRowSelectedWorkerRunWorkerCompleted);
 				
-				// RunWorkerAsync returns at once, so the right bar button is enabled again before
-				// the work ends.
 				bwHandleRowSelectedEvent.RunWorkerAsync((NSIndexPath)indexPath);
-				
-				vc.NavigationItem.RightBarButtonItem.Enabled = true;
 			};
 			act();
 		}

@@ -167,13 +167,12 @@ namespace zsubsonic
 						shown = alertView;
 						
 						UILabel lblAlertTitle = new UILabel(new RectangleF(8, 48, 260, 50));
-						// Titles over 24 characters drop their first 25 and use a smaller two-line
-						// font, e.g. a 30-character title shows only its last 5.
+						// Titles over 24 characters use a smaller two-line font, cut at the tail.
 						if (currentNavItem.Title.Length > 24)
 						{
 							string lblTitle = String.Copy(currentNavItem.Title);
 							lblAlertTitle.Font = UIFont.BoldSystemFontOfSize(11);
-							lblAlertTitle.Text = lblTitle.Remove(0, 25);
+							lblAlertTitle.Text = lblTitle;
 							lblAlertTitle.LineBreakMode = UILineBreakMode.TailTruncation;
 							lblAlertTitle.Lines = 2;
 						}
@@ -187,11 +186,8 @@ namespace zsubsonic
 							
 							if (hasTrackNum)
 							{
-								// Splits on every '.', '-' and '_'. "03. Song" gives " Song" with
-								// its leading space, and "03. Hey-Jude" gives only " Hey".
-								string[] parseTitle = currentNavItem.Title.Split('.','-','_');
-								
-								lblAlertTitle.Text = parseTitle[1];
+								// Drops the track number: "03. Hey-Jude" gives "Hey-Jude".
+								lblAlertTitle.Text = Regex.Replace(currentNavItem.Title, @"^(\d+)(\.|\-|_)+\s", "");
 							}
 							else
 								lblAlertTitle.Text = currentNavItem.Title;

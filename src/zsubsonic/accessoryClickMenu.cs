@@ -42,6 +42,7 @@ namespace zsubsonic
 			this.currentNavItem = currentNavItem;
 			this.vc = vc;
 			tblQueue = ad.slc.playQueueTableView;
+			tbl = tblQueue;
 			this.musicListType = mlt;
 			this.indexPath = indexPath;
 		}
