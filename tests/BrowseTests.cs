@@ -64,6 +64,10 @@ namespace zsubsonic.Tests
 			App.Do("wait 0");
 			Assert.Equal(25, App.Ad.songQueue.Count);
 			Assert.Equal("Song 4", App.Ad.currentSong.Title);
+			App.Ad.play(27);
+			App.Do("wait 0");
+			Assert.Equal(25, App.Ad.songQueue.Count);
+			Assert.Equal("Song 28", App.Ad.currentSong.Title);
 		}
 
 		[Fact]

@@ -1298,15 +1298,17 @@ namespace zsubsonic
 		}
 
 		/// <summary>
-		/// Queues the browse list on top (at most maxPlaylistLength of it) and plays its row.
+		/// Queues the browse list on top (at most maxPlaylistLength of it, from its start or late
+		/// enough to hold the row) and plays its row.
 		/// </summary>
 		internal void play(int row)
 		{
 			InvokeOnMainThread(delegate {
 				ViewControllerForList list = ncMain.TopViewController as ViewControllerForList;
+				int first = list == null ? 0 : Math.Max(0, row - maxPlaylistLength + 1);
 				if (list != null)
-					songQueue = toSongQueue(new List<NavItem>(list.items), maxPlaylistLength);
-				PlayTrack(row);
+					songQueue = toSongQueue(list.items.Skip(first).ToList(), maxPlaylistLength);
+				PlayTrack(row - first);
 			});
 		}
 
