@@ -40,7 +40,7 @@ namespace MonoTouch.Dialog
 			public Source (DialogViewController dvc)
 			{
 				this.dvc = dvc;
-				int radios = 0;
+				dvc.Root.RadioPaths.Clear ();
 				for (int i = 0; i < dvc.Root.Count; i++){
 					var section = dvc.Root [i] as Section;
 					if (section != null || groups.Count == 0){
@@ -52,8 +52,10 @@ namespace MonoTouch.Dialog
 					else
 						for (int j = 0; j < section.Count; j++){
 							rows [rows.Count - 1].Add (section [j]);
-							if (section [j] is RadioElement)
-								((RadioElement) section [j]).RadioIdx = radios++;
+							if (section [j] is RadioElement){
+								((RadioElement) section [j]).RadioIdx = dvc.Root.RadioPaths.Count;
+								dvc.Root.RadioPaths.Add (NSIndexPath.FromRowSection (j, rows.Count - 1));
+							}
 						}
 				}
 			}

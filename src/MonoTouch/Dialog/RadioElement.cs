@@ -1,3 +1,4 @@
+using System.Linq;
 using MonoTouch.Foundation;
 using MonoTouch.UIKit;
 
@@ -26,7 +27,7 @@ namespace MonoTouch.Dialog
 			if (root.RadioSelected != RadioIdx){
 				UITableViewCell cell;
 				
-				cell = tableView.CellAt (root.PathForRadio (root.RadioSelected));
+				cell = tableView.CellAt (root.RadioPaths.ElementAtOrDefault (root.RadioSelected));
 				// CellAt returns null for rows off screen, so only visible checkmarks are updated.
 				if (cell != null)
 					cell.Accessory = UITableViewCellAccessory.None;

@@ -11,6 +11,8 @@ namespace MonoTouch.Dialog
 	public class RootElement : Element {
 		readonly List<Element> elements = new List<Element> ();
 		public int RadioSelected;
+		// Where DialogViewController shows each radio, by RadioIdx
+		internal readonly List<NSIndexPath> RadioPaths = new List<NSIndexPath> ();
 		
 		public RootElement (string caption) : base (caption)
 		{
@@ -29,25 +31,6 @@ namespace MonoTouch.Dialog
 			element.Parent = this;
 			elements.Add (element);
 			return element;
-		}
-		
-		/// <summary>
-		/// The row where DialogViewController shows the radio with this RadioIdx; null when there is none.
-		/// </summary>
-		internal NSIndexPath PathForRadio (int radio)
-		{
-			int group = -1;
-			foreach (var element in elements){
-				var section = element as Section;
-				if (section != null || group < 0)
-					group++;
-				for (int row = 0; section != null && row < section.Count; row++){
-					var r = section [row] as RadioElement;
-					if (r != null && r.RadioIdx == radio)
-						return NSIndexPath.FromRowSection (row, group);
-				}
-			}
-			return null;
 		}
 		
 		protected override void Dispose (bool disposing)
