@@ -12,7 +12,6 @@ using MonoTouch.Foundation;
 using MonoTouch.UIKit;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using y = System.Drawing;
 using monotouch_favorites;
 using surftrip.Service;
 
