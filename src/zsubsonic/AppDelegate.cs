@@ -113,11 +113,6 @@ namespace zsubsonic
 		internal string repeatAlbumTitle;
 		internal static string LiveStreamName = "Live Stream";
 
-		internal AppDelegate DL { get { return this; } }
-		internal AppDelegate localMusicC { get { return this; } }
-		internal AppDelegate playQueueC { get { return this; } }
-		internal AppDelegate NowPlayingViewController { get { return this; } }
-
 		static string Documents
 		{
 			get { return Environment.GetFolderPath(Environment.SpecialFolder.Personal); }
@@ -1359,7 +1354,7 @@ namespace zsubsonic
 			songQueue.AddRange(SongsOf(item));
 			toSongQueue(songQueue, maxPlaylistLength);
 			RefreshPlayingNext();
-			DL.PopulateQueue();
+			PopulateQueue();
 		}
 
 		internal void SongQueuesRelease()

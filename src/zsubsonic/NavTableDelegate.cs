@@ -177,7 +177,7 @@ namespace zsubsonic
 						ad.tdelegate_np.np_navItems = npNavItems;
 					}					
 
-					ad.DL.PopulateQueue();
+					ad.PopulateQueue();
 										
 					ad.SwitchView("NowPlayingView");
 				}

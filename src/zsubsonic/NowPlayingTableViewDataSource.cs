@@ -130,7 +130,7 @@ namespace zsubsonic
 				ad.currentSong.PlayState = AppDelegate.PlayState.Playing;
 			}
 			
-			ad.NowPlayingViewController.RefreshPlayingNext();
+			ad.RefreshPlayingNext();
 			
 			ad.tsource_np.NavItems = queueAsNavItems;
 			ad.tdelegate_np.np_navItems = queueAsNavItems;
@@ -139,7 +139,7 @@ namespace zsubsonic
 			tableView.DeleteRows(new NSIndexPath[] { indexPath }, UITableViewRowAnimation.Top);	
 			tableView.ReloadData();			
 			
-			ad.DL.PopulateQueue();
+			ad.PopulateQueue();
 		}
 
 		

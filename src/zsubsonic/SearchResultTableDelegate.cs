@@ -158,7 +158,7 @@ namespace zsubsonic
 							ad.PlayTrack(0);
 						}
 						
-						ad.NowPlayingViewController.RefreshPlayingNext();
+						ad.RefreshPlayingNext();
 					}
 					
 					public override void WillPresent (UIAlertView alertView)

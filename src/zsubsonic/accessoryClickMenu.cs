@@ -68,7 +68,7 @@ namespace zsubsonic
 
 							var dvc = new ItemDetails(ad);
 							ad.ncMain.PushViewController(dvc, true);
-							ad.localMusicC.getDetails(currentNavItem, dvc);
+							ad.getDetails(currentNavItem, dvc);
 							break;	
 						case "Add":
 							AddSongsToPlaylist(currentNavItem);	
@@ -110,7 +110,7 @@ namespace zsubsonic
 							pr.modifyPlaylist(this.currentNavItem.Parent.Id, this.indexPath.Row);
 							// Local data is refreshed right after modifyPlaylist is called, not
 							// from its callback.
-							ad.localMusicC.refreshLocalUrl(this.musicListType);
+							ad.refreshLocalUrl(this.musicListType);
 							tbl.ReloadData();
 							ad.slc.createRandomPlaylist();
 							break;
@@ -124,7 +124,7 @@ namespace zsubsonic
 
 								var dvc = new ItemDetails(ad);
 								ad.ncMain.PushViewController(dvc, true);
-								ad.localMusicC.getDetails(currentNavItem, dvc);
+								ad.getDetails(currentNavItem, dvc);
 								break;	
 							case "Play":
 								Logger.Log("Play");
@@ -247,7 +247,7 @@ namespace zsubsonic
 		
 	private void AddSongsToPlaylist(NavItem navItem) 
 	{	
-		ad.playQueueC.qAddToPlaylist(navItem);
+		ad.qAddToPlaylist(navItem);
 	}
 	}
 	
