@@ -644,7 +644,7 @@ namespace zsubsonic
 		{
 			if (e.Error != null)
 			{
-				w("*** random playlist : " + e.Error.Message);
+				Log("*** random playlist : " + e.Error.Message);
 				ShowConnectionError();
 				return;
 			}
@@ -715,7 +715,7 @@ namespace zsubsonic
 		{
 			if (e.Error != null)
 			{
-				w("*** search : " + e.Error.Message);
+				Log("*** search : " + e.Error.Message);
 				ShowConnectionError();
 				return;
 			}
@@ -1127,7 +1127,7 @@ namespace zsubsonic
 		{
 		}
 
-		private void w(string s)
+		private void Log(string s)
 		{
 			Console.WriteLine(s);
 		}
@@ -1140,7 +1140,7 @@ namespace zsubsonic
 		private void PlaySongFromCache(System.ComponentModel.BackgroundWorker worker, StreamingPlayback spb)
 		{
 			NavItem song = playing;
-			w("*** playing from the song cache: " + song.Title);
+			Log("*** playing from the song cache: " + song.Title);
 			using (FileStream file = File.OpenRead(CachePath(song)))
 			{
 				if (lastSeekPos > 0 && song.Duration > 0)
@@ -1171,7 +1171,7 @@ namespace zsubsonic
 		private void PlaySongFromStream(System.ComponentModel.BackgroundWorker worker, StreamingPlayback spb)
 		{
 			NavItem song = playing;
-			w("*** streaming: " + song.Title);
+			Log("*** streaming: " + song.Title);
 			lastSeekPos = 0;
 			SetDownloadingColor(song);
 			lastSongDownloadedCompletely = DownloadSong(song, spb);
@@ -1254,7 +1254,7 @@ namespace zsubsonic
 
 		private void HandleSpbMusicBufferDepleted(StreamingPlayback spb)
 		{
-			w("*** the song's buffer ran dry, waiting for more of it");
+			Log("*** the song's buffer ran dry, waiting for more of it");
 		}
 
 		private void HandleSpbMusicDecoded(StreamingPlayback spb)
