@@ -165,12 +165,12 @@ namespace zsubsonic
 					// from the queue, capped at maxPlaylistLength.
 					ad.play(indexPath.Row);
 									
-					List<NavItem> npNavItems = AppDelegate.toNavItems(ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength));
+					List<NavItem> npNavItems = AppDelegate.toNavItems(ad.CollToList(ad.songQueue, ad.maxPlaylistLength));
 					
 					// Both now-playing table objects get the same list instance before the queue
 					// view is repopulated.
 					if (ad.tsource_np != null)
-						((NowPlayingTableViewDataSource)ad.tsource_np).NavItems = npNavItems;
+						ad.tsource_np.NavItems = npNavItems;
 					
 					if (ad.tdelegate_np != null)
 					{
@@ -232,7 +232,7 @@ namespace zsubsonic
 				bwHandleRowSelectedEvent.RunWorkerCompleted += new RunWorkerCompletedEventHandler(
 					HandleRowSelectedWorkerRunWorkerCompleted);
 				
-				bwHandleRowSelectedEvent.RunWorkerAsync((NSIndexPath)indexPath);
+				bwHandleRowSelectedEvent.RunWorkerAsync(indexPath);
 			};
 			act();
 		}

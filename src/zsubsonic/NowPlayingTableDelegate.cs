@@ -34,7 +34,7 @@ namespace zsubsonic
 			// the playing tint.
 			if (!(ad.songQueue.ElementAt(indexPath.Row).Track == 0 && ad.songQueue.ElementAt(indexPath.Row).BitRate == 0))
 			{
-				UITableViewCell cell = (UITableViewCell)tableView.CellAt(indexPath);
+				UITableViewCell cell = tableView.CellAt(indexPath);
 				
 				cell.TextLabel.TextColor = UIColor.FromRGBA(200f/255f, 130f/255f, 110f/255f, 1.0f);
 				cell.DetailTextLabel.TextColor = UIColor.FromRGBA(150f/255f, 80f/255f, 60f/255f, 1.0f);

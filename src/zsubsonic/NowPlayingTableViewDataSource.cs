@@ -27,7 +27,7 @@ namespace zsubsonic
 		
 		public override int RowsInSection (UITableView tableView, int section)
 		{
-			return ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength).Count;
+			return ad.CollToList(ad.songQueue, ad.maxPlaylistLength).Count;
 		}
 		
 		public override UITableViewCell GetCell (UITableView tableView, NSIndexPath indexPath)
@@ -51,12 +51,12 @@ namespace zsubsonic
 
 		public override void MoveRow (UITableView tableView, NSIndexPath sourceIndexPath, NSIndexPath destinationIndexPath)
 		{
-			int src = (int)sourceIndexPath.Row;
-			int dest = (int)destinationIndexPath.Row;
+			int src = sourceIndexPath.Row;
+			int dest = destinationIndexPath.Row;
 
 			// Two copies: npNavItems mirrors the rows on screen, and songQueueAsList becomes the
 			// new songQueue.
-			List<NavItem> songQueueAsList = ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength);
+			List<NavItem> songQueueAsList = ad.CollToList(ad.songQueue, ad.maxPlaylistLength);
 			List<NavItem> npNavItems	  = new List<NavItem>(songQueueAsList);
 
 			ad.npIndex = ad.songQueue.IndexOf(ad.currentSong);
@@ -118,7 +118,7 @@ namespace zsubsonic
 			int currIndex	= ad.songQueue.IndexOf(ad.currentSong);
 
 			ad.songQueue.Remove(ad.songQueue.ElementAt(indexPath.Row));
-			List<NavItem> queueAsNavItems = AppDelegate.toNavItems(ad.CollToList(ad.songQueue, (int)ad.maxPlaylistLength));
+			List<NavItem> queueAsNavItems = AppDelegate.toNavItems(ad.CollToList(ad.songQueue, ad.maxPlaylistLength));
 			
 			Console.WriteLine("**** CommitEditingStyle -> ad.currentSong.PlayState " + ad.currentSong.PlayState);
 			

@@ -122,10 +122,10 @@ namespace zsubsonic
 							ad.songQueue.InsertRange(0, ad.SongsOf(currentNavItem));
 						else
 							ad.qAddToPlaylist(currentNavItem);
-						AppDelegate.toSongQueue(ad.songQueue, (int)ad.maxPlaylistLength);
+						AppDelegate.toSongQueue(ad.songQueue, ad.maxPlaylistLength);
 						UINavigationController browseDefaultController = ad.tabBar.ViewControllers[1] as UINavigationController;
 						browseDefaultController.DismissModalViewControllerAnimated(true);
-						AppDelegate.toMusicQueue(ad.songQueue, (int)ad.maxPlaylistLength);
+						AppDelegate.toMusicQueue(ad.songQueue, ad.maxPlaylistLength);
 						
 						if (!play)
 						{
@@ -236,7 +236,7 @@ namespace zsubsonic
 						
 						// The queue table starts right below the artist label and is 258 by 90
 						// points.
-						this.tblQueue = new UITableView(new System.Drawing.RectangleF(10, lblAlertArtist.Frame.Bottom, (float)258, (float)90));
+						this.tblQueue = new UITableView(new RectangleF(10, lblAlertArtist.Frame.Bottom, 258, 90));
 						this.tblQueue.BackgroundColor = UIColor.Clear;
 						this.tblQueue.SeparatorColor = UIColor.FromRGBA(0, 0, 0, 0.5f);
 						
