@@ -100,7 +100,6 @@ namespace zsubsonic
 		void HandleRowSelectedWorkerDoWork (object sender, DoWorkEventArgs e)
 		{
 			Console.WriteLine("*** vc.View? : " + vc.View);
-			UITableView tableView = (UITableView)vc.View;
 			
 			NSIndexPath indexPath = (NSIndexPath)e.Argument;
 
@@ -141,15 +140,10 @@ namespace zsubsonic
 					
 					FavoritesViewController nextController = new FavoritesViewController(ad, currentNavItem.Title, searchString);
 					InvokeOnMainThread(delegate { ad.ncMain.PushViewController(nextController, true); });
-					
-					nextController = null;
 				}
 				else if (currentNavItem.Title != "Nothing Found")
 				{
 					Console.WriteLine("********** This was a song item");
-					
-					//create media player and play the selected song
-					NowPlayingMP3 np = new NowPlayingMP3();
 					
 					// check whether last played song was a live stream
 					if (ad.currentSong.Track == 0)

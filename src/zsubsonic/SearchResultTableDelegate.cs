@@ -170,9 +170,8 @@ namespace zsubsonic
 						// Titles over 24 characters use a smaller two-line font, cut at the tail.
 						if (currentNavItem.Title.Length > 24)
 						{
-							string lblTitle = String.Copy(currentNavItem.Title);
 							lblAlertTitle.Font = UIFont.BoldSystemFontOfSize(11);
-							lblAlertTitle.Text = lblTitle;
+							lblAlertTitle.Text = currentNavItem.Title;
 							lblAlertTitle.LineBreakMode = UILineBreakMode.TailTruncation;
 							lblAlertTitle.Lines = 2;
 						}
@@ -222,8 +221,7 @@ namespace zsubsonic
 							}
 							else
 							{
-								string albumtitle = currentNavItem.Album + " : " + currentNavItem.Title;
-								lblAlertArtist.Text = albumtitle;
+								lblAlertArtist.Text = currentNavItem.Album + " : " + currentNavItem.Title;
 								lblAlertArtist.LineBreakMode = UILineBreakMode.CharacterWrap;
 								lblAlertArtist.Lines = 2;
 							}

@@ -178,7 +178,6 @@ namespace zsubsonic
 		/// repeat is switched off on the player.
 		/// </summary>
 		private void QueueItems(bool play){
-			var end = new MPMusicPlayerControllerDelegate(ad);
 			shuffle = play || Settings.DoShuffle;
 			var workerQueueItems = new System.ComponentModel.BackgroundWorker();
 			workerQueueItems.WorkerSupportsCancellation = true;

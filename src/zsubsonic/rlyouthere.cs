@@ -27,12 +27,6 @@ namespace zsubsonic
 		Search
 	}
 
-	/// <summary>
-	/// Made by the song path of NavTableDelegate; the playing itself is AppDelegate's.
-	/// </summary>
-	internal class NowPlayingMP3 {
-	}
-
 	internal static class NavItemGen {
 		internal static NavItem CreateNavLiveStreamItem(string title, string id)
 		{
