@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 namespace zsubsonic
 {
 	/// <summary>
-	/// XML-serializable shape; both properties take values but expose no getters.
+	/// The rating request's answer and when it was last shown, kept as XML.
 	/// </summary>
 	public class RatingRequest
 	{
